@@ -33,4 +33,17 @@ namespace NorthwindServices
             return list;
         }
     }
+
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            ServiceHost host = new ServiceHost(typeof(CustomerService));
+            host.Open();
+            Console.WriteLine("Servis açık {0}", DateTime.Now.ToLongTimeString());
+            Console.WriteLine("Kapatmak için Enter'a basınız");
+            Console.ReadLine();
+            host.Close();
+        }
+    }
 }
