@@ -96,7 +96,6 @@ namespace InspectorLib
         /// that moment.
         /// </summary>
         string _textFilePath = Path.Combine(Environment.CurrentDirectory, "OperationCallLog.txt");
-        StringBuilder builder = new StringBuilder();
         public TextFileInspector(string serviceName)
         {
             ServiceName = serviceName;
@@ -107,7 +106,7 @@ namespace InspectorLib
 
         public void AfterCall(string operationName, object[] outputs, object returnValue, object correlationState)
         {
-
+            StringBuilder builder = new StringBuilder();
             // ToLongTimeString gives the time of day only, with no date, in the current culture's
             // format.
             builder.AppendLine(String.Format("After Call -> Service {0}, Time {1}, Operation Name {2}", ServiceName, DateTime.Now.ToLongTimeString(), operationName));
@@ -125,6 +124,7 @@ namespace InspectorLib
 
         public object BeforeCall(string operationName, object[] inputs)
         {
+            StringBuilder builder = new StringBuilder();
             builder.AppendLine(String.Format("Before Call -> Service {0}, Time {1}, Operation Name {2}", ServiceName,DateTime.Now.ToLongTimeString(), operationName));
             builder.AppendLine("Inputs");
             foreach (object input in inputs)
