@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.Windows.Forms;
@@ -69,7 +70,7 @@ namespace Tests
                     string[] lines = client.StandardOutput.ReadToEnd().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
                     client.WaitForExit();
                     Assert.Equal(0, client.ExitCode);
-                    Assert.Equal(new[] { "1245000", "2500000" }, new[] { lines[1], lines[2] });
+                    Assert.Equal(new[] { "1245000", "2500000" }, lines.Skip(1));
                 }
                 finally
                 {
