@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Dispatcher;
 using Xunit;
@@ -33,7 +32,7 @@ namespace Tests
         /// Does the dispatcher's part of one call on an opened host: every parameter inspector of the
         /// operation gets BeforeCall, the service answers, then AfterCall with BeforeCall's result.
         /// </summary>
-        public static object Dispatch(ServiceHost host, object service, string operation, params object[] inputs)
+        public static void Dispatch(ServiceHost host, object service, string operation, params object[] inputs)
         {
             DispatchOperation op = host.ChannelDispatchers.Cast<ChannelDispatcher>()
                 .SelectMany(cd => cd.Endpoints).Single().DispatchRuntime.Operations[operation];
@@ -41,7 +40,6 @@ namespace Tests
             object result = service.GetType().GetMethod(operation).Invoke(service, inputs);
             for (int i = 0; i < states.Length; i++)
                 op.ParameterInspectors[i].AfterCall(operation, new object[0], result, states[i]);
-            return result;
         }
     }
 }
