@@ -96,6 +96,8 @@ namespace InspectorLib
         /// that moment.
         /// </summary>
         string _textFilePath = Path.Combine(Environment.CurrentDirectory, "OperationCallLog.txt");
+        // Every inspector may write the same file, so concurrent calls take turns.
+        static readonly object _fileLock = new object();
         public TextFileInspector(string serviceName)
         {
             ServiceName = serviceName;
@@ -115,9 +117,12 @@ namespace InspectorLib
             builder.AppendLine(Convert.ToString(returnValue));
 
             // AppendText creates the file if it is missing and adds to the end otherwise.
-            StreamWriter writer = File.AppendText(_textFilePath);
-            writer.WriteLine(builder.ToString());
-            writer.Close();
+            lock (_fileLock)
+            {
+                StreamWriter writer = File.AppendText(_textFilePath);
+                writer.WriteLine(builder.ToString());
+                writer.Close();
+            }
 
         }
 
@@ -133,9 +138,12 @@ namespace InspectorLib
                 builder.AppendLine(Convert.ToString(input));
             }
 
-            StreamWriter writer = File.AppendText(_textFilePath);
-            writer.WriteLine(builder.ToString());
-            writer.Close();
+            lock (_fileLock)
+            {
+                StreamWriter writer = File.AppendText(_textFilePath);
+                writer.WriteLine(builder.ToString());
+                writer.Close();
+            }
 
             // WCF hands this return value to AfterCall as correlationState, which AfterCall does
             // not read.
