@@ -55,7 +55,7 @@ namespace HostApp
             behavior.ServiceOperationBeforeCalled += delegate(object snd, OptBeforeCallEventArgs arg)
             {
                 // Logs only the number of inputs, not their values.
-                string state =string.Format(@"{0} {1} {2} {3} [{4}]", arg.ServiceName, arg.OperationName, ((object[])arg.Inputs).Length, arg.CallTime, "Before Call");
+                string state =string.Format(@"{0} {1} {2} {3} [{4}]", arg.ServiceName, arg.OperationName, arg.Inputs.Length, arg.CallTime, "Before Call");
                 lstOperationCalls.Items.Add(state);
             };
             host.Open();
