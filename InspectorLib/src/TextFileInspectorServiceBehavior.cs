@@ -330,13 +330,11 @@ namespace InspectorLib
 
         public void ApplyDispatchBehavior(OperationDescription operationDescription, DispatchOperation dispatchOperation)
         {
-            string serviceName = null;
             // Without a service type, no inspector is attached and no events are raised for this
             // operation.
             if (dispatchOperation.Parent.Type != null)
             {
-                serviceName = dispatchOperation.Parent.Type.Name;
-                OptDetective detective = new OptDetective(serviceName);
+                OptDetective detective = new OptDetective(dispatchOperation.Parent.Type.Name);
                 detective.AfterCalled += (snd, arg) => { OnServiceOperationAfterCalled(arg); };
                 detective.BeforeCalled += (snd, arg) => { OnServiceOperationBeforeCalled(arg); };
                 dispatchOperation.ParameterInspectors.Add(detective);
