@@ -15,11 +15,11 @@ namespace ClientApp
             // throws if it is missing.
             ZalviFenServicesClient _ws = new ZalviFenServicesClient("NetTcpBinding_ElnoZa.FinanceServices");
             double sonuc = _ws.GetTotalSalaryByDepartment("IT");
-            Console.WriteLine(""+sonuc.ToString());
+            Console.WriteLine(sonuc.ToString());
             // Waits one second between the two calls on the same client.
             System.Threading.Thread.Sleep(1000);
             double sonuc2 = _ws.GetTotalGains();
-            Console.WriteLine("" + sonuc2.ToString());
+            Console.WriteLine(sonuc2.ToString());
 
         }
     }
